@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's shared state: the button states the handlers in GameController set, b, the drill site
-/// whose turn it is (every level starts at 1), i, the HUD target the last site handed on to, the
-/// harvest level being played and the level objects the drill sites switch on.
+/// whose turn it is (every level starts at 1), i, set beside b as each site hands on, the harvest
+/// level being played and the level objects the drill sites switch on.
 /// </summary>
 public class GameManager : MonoBehaviour
 {
