@@ -16,6 +16,7 @@ public class drill : MonoBehaviour
 	public bool check;
 	public bool chek1;
 	public bool check2;
+	public bool check9;
 	public void OnTriggerStay(Collider collision){
 	
 		if(collision.tag == "Mission"){
@@ -51,7 +52,8 @@ public class drill : MonoBehaviour
 				GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = true;
 				}
 			}
-			if(check2){
+			if(check2 && !check9){
+				check9 = true;
 				Debug.Log("b");
 				GameManager.Instance.b = 2;
 				GameManager.Instance.go_Level11.SetActive(true);
@@ -62,8 +64,8 @@ public class drill : MonoBehaviour
 				bl_HudManager.instance.Huds[1].Hide = false;
 				
 			}
-			// Drilling starts only when GameController.drilldown and up are both true. check
-			// becomes true only when DialogTimer finishes.
+			// Drilling starts only when GameController.drilldown and up are both true. check is
+			// set as DialogTimer starts, so it starts once.
 			if(GameController.drilldown){
 				if(GameManager.Instance.up){
 					Debug.Log("nnn");
@@ -73,6 +75,7 @@ public class drill : MonoBehaviour
 					GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
 					GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
 					StartCoroutine(DialogTimer());
+					check = true;
 				}
 				}
 			}

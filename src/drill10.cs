@@ -56,7 +56,7 @@ public class drill10 : MonoBehaviour
 			// so the remaining lines still run in this call.
 			if(check5){
 				Debug.Log("b");
-					if(GameManager.Instance.b==3){
+					if(GameManager.Instance.b==3 && !check9){
 						check9 = true;
 						Destroy(GameObject.Find("Model_Trucks_Flatbed").GetComponent<drill10>());
 						GameObject.Find("down").GetComponent<MeshRenderer>().enabled = false;
@@ -80,6 +80,7 @@ public class drill10 : MonoBehaviour
 					GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
 					GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
 					StartCoroutine(DialogTimer());
+					check3 = true;
 				}
 				}
 			}

@@ -16,6 +16,7 @@ public class drill11 : MonoBehaviour
 	public bool check3;
 	public bool chek4;
 	public bool check5;
+	public bool check9;
 	public void OnTriggerStay(Collider collision){
 	
 		if(collision.tag == "Mission71"){
@@ -46,9 +47,10 @@ public class drill11 : MonoBehaviour
 				GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = true;
 				}
 			}
-			// Runs on every stay call after check5. HUD entry 13 stays hidden and entry 14 is
-			// shown for the next target.
-			if(check5){
+			// Runs on the first stay call after check5; check9 keeps it to that one. HUD entry 13
+			// stays hidden and entry 14 is shown for the next target.
+			if(check5 && !check9){
+				check9 = true;
 				Debug.Log("b");
 				GameManager.Instance.b =3;
 				GameManager.Instance.go_Level72.SetActive(true);
@@ -69,6 +71,7 @@ public class drill11 : MonoBehaviour
 					GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
 					GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
 					StartCoroutine(DialogTimer());
+					check3 = true;
 				}
 				}
 			}

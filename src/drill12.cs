@@ -16,6 +16,7 @@ public class drill12 : MonoBehaviour
 		public bool check;
 		public bool chek1;
 		public bool check2;
+		public bool check9;
 		
 		
 		/// <summary>
@@ -58,7 +59,8 @@ public class drill12 : MonoBehaviour
 						// check2 is set only by DialogTimer after a drill that ended with
 						// drilldown still true. wait removes this component 3 s later: 2 s, then 1
 						// s.
-						if (check2 == true) {
+						if (check2 == true && check9 == false) {
+								check9 = true;
 
 								Debug.Log("b");
 								
@@ -84,6 +86,7 @@ public class drill12 : MonoBehaviour
 										GameObject.Find ("pp").GetComponent<ParticleSystem> ().Play ();
 										
 										StartCoroutine (DialogTimer ());
+										check = true;
 								}
 						}
 

@@ -57,6 +57,7 @@ public class drill13 : MonoBehaviour
 								// check5 comes only from DialogTimer. i is set to the same value
 								// as b. wait removes the component 3 s later: 2 s, then 1 s.
 								if (check5 == true) {
+										check9 = true;
 										Debug.Log ("b");
 					
 										GameManager.Instance.b = 4;
@@ -83,6 +84,7 @@ public class drill13 : MonoBehaviour
 												GameObject.Find ("pp").GetComponent<ParticleSystem> ().Play ();
 												
 												StartCoroutine (DialogTimer ());
+												check3 = true;
 										}
 								}
 						

@@ -16,6 +16,7 @@ public class drill14 : MonoBehaviour
 		public bool check;
 		public bool chek1;
 		public bool check2;
+		public bool check9;
 		
 		
 		/// <summary>
@@ -59,7 +60,8 @@ public class drill14 : MonoBehaviour
 								}
 								// check2 is set only by DialogTimer. Two seconds later wait frees
 								// the truck, and the component is removed 1 s after that.
-								if (check2 == true) {
+								if (check2 == true && check9 == false) {
+										check9 = true;
 					
 										Debug.Log ("b");
 					
@@ -84,6 +86,7 @@ public class drill14 : MonoBehaviour
 												GameObject.Find ("pp").GetComponent<ParticleSystem> ().Play ();
 												
 												StartCoroutine (DialogTimer ());
+												check = true;
 										}
 								}
 						

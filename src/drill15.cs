@@ -16,6 +16,7 @@ public class drill15 : MonoBehaviour
 		public bool check3;
 		public bool chek4;
 		public bool check5;
+		public bool check9;
 		
 		public void OnTriggerStay(Collider collision)
 		{
@@ -63,7 +64,8 @@ public class drill15 : MonoBehaviour
 										// physics step after check5 is set. Destroy takes effect
 										// at the end of the frame, so the rest of this block still
 										// runs.
-										if (GameManager.Instance.b == 5) {
+										if (GameManager.Instance.b == 5 && check9 == false) {
+												check9 = true;
 						
 												Destroy (GameObject.Find ("Model_Trucks_Flatbed").GetComponent<drill15>());
 												GameObject.Find ("down").GetComponent<MeshRenderer>().enabled = false;
@@ -87,6 +89,7 @@ public class drill15 : MonoBehaviour
 												GameObject.Find ("pp").GetComponent<ParticleSystem> ().Play ();
 												
 												StartCoroutine (DialogTimer ());
+												check3 = true;
 										}
 								}
 						

@@ -16,6 +16,7 @@ public class drill2 : MonoBehaviour
 		public bool check3;
 		public bool chek4;
 		public bool check5;
+		public bool check9;
 		
 		/// <summary>
 		/// Called every physics step inside the zone. It re-snaps the truck to pos and rot each
@@ -58,7 +59,8 @@ public class drill2 : MonoBehaviour
 										}
 					
 								}
-								if (check5 == true) {
+								if (check5 == true && check9 == false) {
+										check9 = true;
 										Debug.Log ("b");
 					
 										GameManager.Instance.b = 3;
@@ -88,6 +90,7 @@ public class drill2 : MonoBehaviour
 												GameObject.Find ("pp").GetComponent<ParticleSystem> ().Play ();
 												
 												StartCoroutine (DialogTimer ());
+												check3 = true;
 										}
 								}
 						

@@ -102,6 +102,7 @@ public class drill3 : MonoBehaviour
                         GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                         GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                         StartCoroutine(DialogTimer());
+                        check3 = true;
 
                     }
 

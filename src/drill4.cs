@@ -19,6 +19,7 @@ public class drill4 : MonoBehaviour
     public bool check;
      public bool chek1;
     public bool check2;
+    public bool check9;
     void OnTriggerStay(Collider collision)
     {
         if (collision.tag == "Mission3")
@@ -63,8 +64,9 @@ public class drill4 : MonoBehaviour
                  GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = true;
                 }
             }
-            if (check2 == true)
+            if (check2 == true && check9 != true)
             {
+                check9 = true;
                 Debug.Log("b");
                 // drill5 acts only when b is 2, so this value is what lets the next site start.
                 GameManager.Instance.b = 2;
@@ -89,6 +91,7 @@ public class drill4 : MonoBehaviour
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                     StartCoroutine(DialogTimer());
+                    check = true;
 
                 }
 

@@ -19,6 +19,7 @@ public class drill5 : MonoBehaviour
     public bool check3;
     public bool chek4;
     public bool check5;
+    public bool check9;
     void OnTriggerStay(Collider collision)
     {
         if (collision.tag == "Mission31")
@@ -66,8 +67,9 @@ public class drill5 : MonoBehaviour
             {
                 Debug.Log("b");
                 // b is checked again so the completion runs only at this stage of the chain.
-                if (GameManager.Instance.b == 2)
+                if (GameManager.Instance.b == 2 && check9 != true)
                 {
+                    check9 = true;
                     Destroy(GameObject.Find("Model_Trucks_Flatbed").GetComponent<drill5>());
                     
                      GameObject.Find("down").GetComponent<MeshRenderer>().enabled = false;
@@ -93,6 +95,7 @@ public class drill5 : MonoBehaviour
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                     StartCoroutine(DialogTimer());
+                    check3 = true;
 
                 }
 

@@ -19,6 +19,7 @@ public class drill6 : MonoBehaviour
     public bool check3;
     public bool chek4;
     public bool check5;
+    public bool check9;
     void OnTriggerStay(Collider collision)
     {
         if (collision.tag == "Mission33")
@@ -64,8 +65,9 @@ public class drill6 : MonoBehaviour
             if (check5 == true)
             {
                 Debug.Log("b");
-                if (GameManager.Instance.b == 2)
+                if (GameManager.Instance.b == 2 && check9 != true)
                 {
+                    check9 = true;
                     // Removal of the component waits for the end of the frame, so the rest of this
                     // block still runs.
                     Destroy(GameObject.Find("Model_Trucks_Flatbed").GetComponent<drill6>());
@@ -91,6 +93,7 @@ public class drill6 : MonoBehaviour
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                     StartCoroutine(DialogTimer());
+                    check3 = true;
 
                 }
 

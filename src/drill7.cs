@@ -19,6 +19,7 @@ public class drill7 : MonoBehaviour
     public bool check;
      public bool chek1;
     public bool check2;
+    public bool check9;
     void OnTriggerStay(Collider collision)
     {
         if (collision.tag == "Mission32")
@@ -61,8 +62,9 @@ public class drill7 : MonoBehaviour
                  GameObject.Find("arrowpoint21").GetComponent<MeshRenderer>().enabled = true;
                 }
             }
-            if (check2 == true)
+            if (check2 == true && check9 != true)
             {
+                check9 = true;
                 Debug.Log("b");
                 // drill6 acts only when b is 2, so this value is what starts the next site.
                 GameManager.Instance.b = 2;
@@ -87,6 +89,7 @@ public class drill7 : MonoBehaviour
                     GameObject.Find("dri").GetComponent<tk2dButton>().enabled = false;
                     GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                     StartCoroutine(DialogTimer());
+                    check = true;
 
                 }
 

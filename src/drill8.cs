@@ -14,6 +14,7 @@ public class drill8 : MonoBehaviour {
 	public bool check;
 	public bool chek1;
 	public bool check2;
+	public bool check9;
 
 	
 	/// <summary>
@@ -57,8 +58,9 @@ public class drill8 : MonoBehaviour {
 			}
 			// b is set to 2 before drill9 is enabled, because drill9's setup only runs when b is
 			// 2.
-			if(check2)
+			if(check2 && !check9)
 			{
+				check9=true;
 				Debug.Log ("b");
 				GameManager.Instance.b = 2;
 				GameManager.Instance.go_Level41.SetActive(true);
@@ -78,6 +80,7 @@ public class drill8 : MonoBehaviour {
 					GameObject.Find("dri").GetComponent<tk2dButton>().enabled=false;
 					GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
 					StartCoroutine(DialogTimer()); 
+					check=true;
 				}
 			}
 		}

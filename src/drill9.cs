@@ -14,6 +14,7 @@ public class drill9 : MonoBehaviour {
 	public bool check3;
 	public bool chek4;
 	public bool check5;
+	public bool check9;
 
 	
 	/// <summary>
@@ -53,8 +54,9 @@ public class drill9 : MonoBehaviour {
 				}
 			}
 			// b is set to 3 before drill10 is enabled, the same ordering drill8 uses with drill9.
-			if(check5)
+			if(check5 && !check9)
 			{
+				check9=true;
 				Debug.Log ("b");
 				GameManager.Instance.b = 3;
 				GameManager.Instance.go_Level42.SetActive(true);
@@ -75,6 +77,7 @@ public class drill9 : MonoBehaviour {
 					GameObject.Find("dri").GetComponent<tk2dButton>().enabled=false;
 					GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
 					StartCoroutine(DialogTimer()); 
+					check3=true;
 				}
 			}
 

@@ -31,6 +31,7 @@ public class truckdown : MonoBehaviour {
 			{
 				
 				Debug.Log ("1111");
+				check9 = true;
 				GameObject.Find ("arrowpoint11").GetComponent<MeshRenderer> ().enabled = false;
 				GameObject.Find("rock99").AddComponent<Rigidbody>();
 				Invoke ("wait", 1f); 

@@ -4,16 +4,22 @@ using Xunit;
 /// <summary>One test a job of shared/SCOPE.md, played through the buttons and the trigger messages.</summary>
 public class JobTests : SceneTest
 {
-	// Drills the sites in turn: after each its rock is broken, its marker hidden and, before the
-	// last, b and the next marker moved on; after the last the level-complete dialog is up.
+	// Drills the sites in turn: after each its rock is broken, the rig raised once, its marker
+	// hidden and, before the last, b and the next marker moved on; after the last the
+	// level-complete dialog is up.
 	static void DrillLevel(int hud, params Collider[] sites)
 	{
 		for (int n = 0; n < Huds.Length; n++)
 			Huds[n].Hide = n != hud;
+		Transform machine = Find("machine").transform;
 		for (int k = 0; k < sites.Length; k++)
 		{
 			Assert.False(Scene.Complete);
+			// The scene's animation lowers the rig at each site, once the last raise has ended.
+			Scene.Play(Scene.Step);
+			machine.localEulerAngles.x = 0;
 			Scene.Drill(sites[k]);
+			Assert.Equal(-25, machine.localEulerAngles.x, 2);
 			Assert.NotNull(Find(sites[k].tag + " broken"));
 			Assert.Null(Find(sites[k].tag + " whole"));
 			Assert.True(Huds[hud + k].Hide);
@@ -170,6 +176,10 @@ public class JobTests : SceneTest
 		Scene.Play(0.6f, car, "OnTriggerStay", spot);
 		Assert.False(tech.enabled);
 		Assert.True(Scene.Complete);
+		// Dismissed, the dialog stays down while the car stays on the spot.
+		Find("GamePlay").GetComponent<GameController>().levelComplete.SetActive(false);
+		Scene.Play(1.1f, car, "OnTriggerStay", spot);
+		Assert.False(Scene.Complete);
 	}
 
 	// Lowers the harvester and enters the colliders in turn: BeforeComplete slides in and before
