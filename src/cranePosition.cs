@@ -35,8 +35,8 @@ public class cranePosition : MonoBehaviour
 				GameObject.Find("down").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find("cut1").GetComponent<tk2dButton>().enabled = true;
 				GameObject.Find("left").GetComponent<tk2dButton>().enabled = true;
-				GameObject.Find("Model_Trucks_Flatbed").transform.localPosition =new Vector3(pos.x,pos.y,pos.z);
-				GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x,rot.y,rot.z);
+				GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
+				GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 				GameObject.Find("Rectangle001").GetComponent<repeattex>().scrollSpeed = 0f;
 				GameObject.Find("Rectangle003").GetComponent<repeattex>().scrollSpeed = 0f;
 				GameObject.Find("Model_Trucks_Flatbed").GetComponent<Rigidbody>().isKinematic = true;

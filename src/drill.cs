@@ -22,8 +22,8 @@ public class drill : MonoBehaviour
 		if(collision.tag == "Mission"){
 			// The truck is snapped on every stay call, not just the first, so it holds the
 			// drilling spot.
-			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition =new Vector3(pos.x,pos.y,pos.z);
-			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x,rot.y,rot.z);
+			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
+			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 			if(GameManager.Instance.b == 1){
 				if(!chek1){
 					GameObject.Find("Model_Trucks_Flatbed").GetComponent<Rigidbody>().isKinematic = true;

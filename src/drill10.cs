@@ -20,8 +20,8 @@ public class drill10 : MonoBehaviour
 	public void OnTriggerStay(Collider collision){
 	
 		if(collision.tag == "Mission42"){
-			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition =new Vector3(pos.x,pos.y,pos.z);
-			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x,rot.y,rot.z);
+			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
+			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 			// Runs once per component via chek4. It freezes the truck, shows the buttons and hides
 			// HUD entry 9.
 			if(GameManager.Instance.b == 3){

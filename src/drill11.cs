@@ -21,8 +21,8 @@ public class drill11 : MonoBehaviour
 	
 		if(collision.tag == "Mission71"){
 			// The truck is snapped on every stay call so it holds the drilling spot.
-			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition =new Vector3(pos.x,pos.y,pos.z);
-			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x,rot.y,rot.z);
+			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
+			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 			if(GameManager.Instance.b == 2){
 				if(!chek4){
 					GameObject.Find("Model_Trucks_Flatbed").GetComponent<Rigidbody>().isKinematic = true;

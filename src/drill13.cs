@@ -23,8 +23,8 @@ public class drill13 : MonoBehaviour
 				// While check9 is set, the trigger is ignored entirely.
 				if (check9 == false) {
 						if (collision.tag == "Mission72") {
-								GameObject.Find ("Model_Trucks_Flatbed").transform.localPosition = new Vector3 (pos.x, pos.y, pos.z);
-								GameObject.Find ("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3 (rot.x, rot.y, rot.z);
+								GameObject.Find ("Model_Trucks_Flatbed").transform.localPosition = pos;
+								GameObject.Find ("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 								// One-time setup. chek4 blocks repeats, and b being 3 ties it to
 								// this stage's turn.
 								if (GameManager.Instance.b == 3 && chek4 == false) {

@@ -26,8 +26,8 @@ public class drill14 : MonoBehaviour
 		public void OnTriggerStay(Collider collision)
 		{
 				if (collision.tag == "Mission73") {
-						GameObject.Find ("Model_Trucks_Flatbed").transform.localPosition = new Vector3 (pos.x, pos.y, pos.z);
-						GameObject.Find ("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3 (rot.x, rot.y, rot.z);
+						GameObject.Find ("Model_Trucks_Flatbed").transform.localPosition = pos;
+						GameObject.Find ("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 						if (GameManager.Instance.b == 4 && chek1 == false) {
 				
 								GameObject.Find ("Model_Trucks_Flatbed").GetComponent<Rigidbody> ().isKinematic = true;

@@ -25,8 +25,8 @@ public class drill2 : MonoBehaviour
 		public void OnTriggerStay(Collider collision)
 		{
 				if (collision.tag == "Mission1") {
-						GameObject.Find ("Model_Trucks_Flatbed").transform.localPosition = new Vector3 (pos.x, pos.y, pos.z);
-						GameObject.Find ("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3 (rot.x, rot.y, rot.z);
+						GameObject.Find ("Model_Trucks_Flatbed").transform.localPosition = pos;
+						GameObject.Find ("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 						if (GameManager.Instance.b == 2 && chek4 == false) {
 				
 								GameObject.Find ("Model_Trucks_Flatbed").GetComponent<Rigidbody> ().isKinematic = true;

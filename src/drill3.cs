@@ -34,9 +34,9 @@ public class drill3 : MonoBehaviour
 
                 // Position and rotation are reapplied on every step, even before b reaches 3, so
                 // the truck stays pinned to the site.
-                GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = new Vector3(pos.x, pos.y, pos.z);
+                GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
 
-                GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x, rot.y, rot.z);
+                GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 
                 if (GameManager.Instance.b == 3)
                 {

@@ -27,9 +27,9 @@ public class drill4 : MonoBehaviour
            
             // Position and rotation are reapplied on every physics step while the truck is inside,
             // so it stays pinned here.
-            GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = new Vector3(pos.x, pos.y, pos.z);
+            GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
 
-            GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x, rot.y, rot.z);
+            GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 
             if (GameManager.Instance.b == 1)
             {

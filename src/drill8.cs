@@ -25,8 +25,8 @@ public class drill8 : MonoBehaviour {
 	{
 		if(collision.tag=="Mission4")
 		{
-			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = new Vector3(pos.x,pos.y,pos.z);
-			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x,rot.y,rot.z);
+			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
+			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 			// b must be 1, so this fires only at this drill point, and chek1 limits the setup to
 			// the first stay step.
 			if(GameManager.Instance.b==1 && !chek1)

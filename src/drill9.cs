@@ -25,8 +25,8 @@ public class drill9 : MonoBehaviour {
 	{
 		if(collision.tag=="Mission41")
 		{
-			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = new Vector3(pos.x,pos.y,pos.z);
-			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = new Vector3(rot.x,rot.y,rot.z);
+			GameObject.Find("Model_Trucks_Flatbed").transform.localPosition = pos;
+			GameObject.Find("Model_Trucks_Flatbed").transform.eulerAngles = rot;
 			// Only runs after drill8 has set b to 2; chek4 limits the setup to the first stay
 			// step.
 			if(GameManager.Instance.b==2 && !chek4)

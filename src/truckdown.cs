@@ -13,8 +13,8 @@ public class truckdown : MonoBehaviour {
 			{
 
 				// Reapplied on every physics step of the stay, holding the car on the spot.
-				GameObject.Find("Model_Cars_SUV ").transform.localPosition=new Vector3(pos.x,pos.y,pos.z);
-				GameObject.Find("Model_Cars_SUV ").transform.eulerAngles=new Vector3(rot.x,rot.y,rot.z);
+				GameObject.Find("Model_Cars_SUV ").transform.localPosition=pos;
+				GameObject.Find("Model_Cars_SUV ").transform.eulerAngles=rot;
 				// chek4 keeps the freeze, dump control and camera setup to the first step.
 				if(!chek4)
 				{
