@@ -3,8 +3,6 @@ using UnityEngine;
 public class gamewin : MonoBehaviour {
     public static float speed = 20f;
     public Transform replace;
-    GameObject temp;
-    GameObject temp1;
     public Vector3 currentposition;
     public Vector3 lastpoistion;
     public float distance;
