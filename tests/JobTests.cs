@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of shared/SCOPE.md, played through the buttons and the trigger messages.</summary>
+/// <summary>One test a job of the game, played through the buttons and the trigger messages.</summary>
 public class JobTests : SceneTest
 {
 	// Drills the sites in turn: after each its rock is broken, the rig raised once, its marker
